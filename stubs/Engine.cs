@@ -67,6 +67,11 @@ namespace UnityEngine
             coroutines.Add((routine, Time.milliseconds + milliseconds));
         }
 
+        internal static void Stop(IEnumerator routine)
+        {
+            coroutines.RemoveAll(c => c.routine == routine);
+        }
+
         static void Contacts()
         {
             var colliders = objects.SelectMany(o => o.components).OfType<Collider2D>().ToList();

@@ -122,9 +122,15 @@ namespace UnityEngine
     {
         internal bool started;
 
-        public void StartCoroutine(IEnumerator routine)
+        public Coroutine StartCoroutine(IEnumerator routine)
         {
             Engine.Step(routine);
+            return new Coroutine { routine = routine };
+        }
+
+        public void StopCoroutine(Coroutine coroutine)
+        {
+            Engine.Stop(coroutine.routine);
         }
 
         public static void print(object message)
@@ -264,6 +270,11 @@ namespace UnityEngine
         {
             return generator.Next(min, max);
         }
+    }
+
+    public class Coroutine
+    {
+        internal IEnumerator routine;
     }
 
     public class WaitForSeconds
