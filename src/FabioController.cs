@@ -77,7 +77,7 @@ public class FabioController : MonoBehaviour
             fabio.transform.Translate(Vector2.right * inputMov * Time.deltaTime);
             anim.SetBool("caminaratras", true);
 
-        }else if (Input.GetButton("LB"))
+        }else if (Input.GetButtonDown("LB"))
         {
             alejarCamara();
         }
@@ -219,7 +219,7 @@ public class FabioController : MonoBehaviour
         }
         // The restart has to come after CheckCombos has set fallo and the fail clip, so the delay
         // can see the miss.
-        StartCoroutine(Example());
+        musica.Add(StartCoroutine(Example()));
     }
 
     public AudioSource fondo;
@@ -232,6 +232,8 @@ public class FabioController : MonoBehaviour
     public float tiempofinal = 10;
     bool fallo = false;
     bool dificultad;
+    List<Coroutine> musica = new List<Coroutine>();
+    Dictionary<string, Coroutine> tablas = new Dictionary<string, Coroutine>();
     void OnTriggerStay2D(Collider2D colision)
     {
 
@@ -344,8 +346,11 @@ public class FabioController : MonoBehaviour
     void miniGame(string tag)
     {
         // The board hides itself after its display time. The player has to recall the sequence
-        // after that.
-        StartCoroutine(Tablas(tag));
+        // after that. A board or music restart still pending from an earlier attempt is dropped.
+        foreach (var pendiente in musica) StopCoroutine(pendiente);
+        musica.Clear();
+        if (tablas.ContainsKey(tag)) StopCoroutine(tablas[tag]);
+        tablas[tag] = StartCoroutine(Tablas(tag));
         
         var comb = randomCombo();
         if (tag == "final") comb = "waves";

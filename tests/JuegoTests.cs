@@ -142,7 +142,8 @@ public class JuegoTests
     public void StartZoomsIn_ShowsTheComboAndPlaysTheClip_TheBoardHidesAfterItsTime()
     {
         AlGrito();
-        Program.Jugar("Start");
+        Program.Jugar("LB");
+        Program.Jugar("LB Start");
         Assert.Equal(2.5f, Zoom());
         Assert.Equal("grito", Clip());
         Assert.True(Visible("tabla") && Visible("btn1"));
@@ -166,17 +167,22 @@ public class JuegoTests
     public void TheRightComboScores3AKeyAndSolves_AWrongOneCosts5AKeyAndCanBeRetried()
     {
         AlGrito();
+        ScoreManager.score = 75;
         Program.Jugar("Start");
         string combo = Leer("");
         string otro = (combo[0] == 'w' ? "a" : "w") + combo.Substring(1);
         Teclear(otro);
-        Assert.Equal(50 - 5 * combo.Length, ScoreManager.score);
+        Assert.Equal(75 - 5 * combo.Length, ScoreManager.score);
         Assert.Equal("fail", Clip());
         Segundos(1);
         Assert.Equal("fondoclip", Clip());
         Assert.Equal("grt1", Sprite("grito"));
 
+        Program.Jugar("LB");
         Program.Jugar("Start");
+        Segundos(1);
+        Assert.Equal("grito", Clip());
+        Assert.True(Visible("tabla"));
         combo = Leer("");
         int antes = ScoreManager.score;
         Teclear(combo);
