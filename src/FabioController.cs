@@ -164,9 +164,9 @@ public class FabioController : MonoBehaviour
 
         while (anterior <= 1)
         {
-            anterior = contador * 1f;
+            anterior = contador;
             camera.orthographicSize = camera.orthographicSize - (anterior);
-            contador += 1 * Time.deltaTime;
+            contador += Time.deltaTime;
             // The camera is pinned to x = 0 with y set to acercarPersonaje while zoomed in.
             mainCamera.transform.position = new Vector3(0, acercarPersonaje, -10);
 
@@ -206,7 +206,7 @@ public class FabioController : MonoBehaviour
 
         while (anterior <= 1)
         {
-            anterior = contador * 1f;
+            anterior = contador;
             camera.orthographicSize = camera.orthographicSize + (anterior);
             contador += 100 * Time.deltaTime;
             mainCamera.transform.position = new Vector3(0, 0, -10);
